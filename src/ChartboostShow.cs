@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class chartboostshow : MonoBehaviour
+{
+    public static int instance1 = 0;
+
+    void Awake ()
+	{
+	}
+
+
+    void Start()
+    {        
+    }
+
+
+    private void showChartboost()
+    {
+        // Shows a full-screen interstitial ad at the default Chartboost placement.
+        ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
+    }
+}
