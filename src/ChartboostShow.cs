@@ -11,6 +11,7 @@ public class chartboostshow : MonoBehaviour
 
     void Start()
     {        
+        showChartboost();
     }
 
 
