@@ -34,10 +34,8 @@ public static class Program
             case "key":
                 Input.down = Enum.Parse<KeyCode>(words[1]);
                 quit = Frame();
+                Input.up = Input.down;
                 Input.down = KeyCode.None;
-                Input.up = Enum.Parse<KeyCode>(words[1]);
-                quit |= Frame();
-                Input.up = KeyCode.None;
                 break;
             case "score":
                 BikeController.score = int.Parse(words[1]);
@@ -52,6 +50,7 @@ public static class Program
         }
         for (int i = 0; i < frames; i++)
             quit |= Frame();
+        Input.up = KeyCode.None;
         return !quit;
     }
 
@@ -77,8 +76,8 @@ public static class Program
         {
             if (o.GetComponent<UIPanel>()?.alpha > 0)
                 Console.WriteLine("panel " + o.name);
-            if (o.GetComponent<UILabel>() != null)
-                Console.WriteLine(o.name + ": " + o.GetComponent<UILabel>().text);
+            if (o.GetComponent<UILabel>() is UILabel label)
+                Console.WriteLine(o.name + ": " + label.text);
         }
     }
 
