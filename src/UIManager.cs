@@ -69,10 +69,12 @@ public class UIManager : MonoBehaviour {
 
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            isQuitOnRelease = !inGamePlayPanel.gameObject.activeSelf && !pausePanel.gameObject.activeSelf && !setting.activeSelf && !isLevelScreen;
             if (inGamePlayPanel.gameObject.activeSelf)
             {
            
                 OnPause();
+                flag = false;
                 StartCoroutine("FalseBooleanValue");
             
             }
@@ -132,7 +134,7 @@ public class UIManager : MonoBehaviour {
         {
             if (HeyzapAds.onBackPressed())
                 return;
-            else
+            else if (isQuitOnRelease)
                 Application.Quit();
         }
     }
@@ -298,6 +300,7 @@ public class UIManager : MonoBehaviour {
     }
     public void OnBack()
     {
+        isLevelScreen = false;
         homePanelPosition.PlayReverse();
         levelPanelPosition.PlayReverse();
         playPosition.delay = 0.8f;
@@ -335,6 +338,7 @@ public class UIManager : MonoBehaviour {
     }
     public void OnPlay()
     {
+        isLevelScreen = true;
         levelPanel.gameObject.SetActive(true);
         playPosition.delay = 0.8f;
         settingsPosition.delay = 0.8f;
@@ -487,7 +491,7 @@ public class UIManager : MonoBehaviour {
             {
                 counter = BikeController.score;
             }
-            if (counter > minScore[currentLevel-1])
+            if (counter > minScore[currentLevel-1] && stars1 < 1)
             {
                 LevelComplete.instance.stars[0].transform.GetChild(0).gameObject.SetActive(true);
                     LevelComplete.instance.stars[0].transform.GetChild(0).GetComponent<TweenScale>().Play();
@@ -496,7 +500,7 @@ public class UIManager : MonoBehaviour {
                 stars1 = 1;
             }
           
-            if (counter  > minScore[currentLevel-1] +500)
+            if (counter  > minScore[currentLevel-1] +500 && stars1 < 2)
             {
                 LevelComplete.instance.stars[1].transform.GetChild(0).gameObject.SetActive(true);
                     LevelComplete.instance.stars[1].transform.GetChild(0).GetComponent<TweenScale>().Play();
@@ -505,7 +509,7 @@ public class UIManager : MonoBehaviour {
                 stars1 = 2;
             }
         
-            if (counter > minScore[currentLevel-1] + 1000)
+            if (counter > minScore[currentLevel-1] + 1000 && stars1 < 3)
             {
                 LevelComplete.instance.stars[2].transform.GetChild(0).gameObject.SetActive(true);
                     LevelComplete.instance.stars[2].transform.GetChild(0).GetComponent<TweenScale>().Play();
@@ -634,6 +638,7 @@ public class UIManager : MonoBehaviour {
     DataStore ds;
     string data;
     bool flag;
+    bool isLevelScreen, isQuitOnRelease;
 
     private void ApplicationReloaded()
     {
@@ -643,7 +648,8 @@ public class UIManager : MonoBehaviour {
 
             instance.Levels[levelad].GetComponent<LevelEditor>().levelLock.SetActive(false);
             instance.Levels[levelad].GetComponent<LevelEditor>().UnlockLevel.SetActive(false);
-            instance.Levels[levelad + 1].GetComponent<LevelEditor>().UnlockLevel.SetActive(true);
+            if (levelad + 1 < instance.Levels.Length)
+                instance.Levels[levelad + 1].GetComponent<LevelEditor>().UnlockLevel.SetActive(true);
             True = false;
             PlayerPrefs.SetInt("LevelCompleted", levelad);
 

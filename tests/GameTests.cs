@@ -96,7 +96,8 @@ public class GameTests
         Assert.Equal((0f, false), (SpringPanel.instance.target.x, Shown(ui.leftArrow)));
         Run("OnBack");
         Assert.Equal((2000f, 0f, 0f), (ui.levelPanel.transform.localPosition.x, ui.homePanel.transform.localPosition.x, ui.play.localPosition.x));
-        Run("OnPlay", "key Escape");
+        Run("OnPlay");
+        Assert.True(Program.Run("key Escape"));
         Assert.Equal(2000f, ui.levelPanel.transform.localPosition.x);
     }
 
@@ -126,6 +127,10 @@ public class GameTests
         Run("OnLevelSelect Level6");
         Assert.Contains("Sorry: No Video", Log);
         Assert.Equal((true, 4), (Locked(6), PlayerPrefs.GetInt("LevelCompleted")));
+
+        Start("LevelCompleted", 28);
+        Run("OnLevelSelect Level30");
+        Assert.Equal((false, 29), (Locked(30), PlayerPrefs.GetInt("LevelCompleted")));
     }
 
     [Fact]
@@ -138,7 +143,7 @@ public class GameTests
         Assert.True(Shown(ui.pausePanel) && !Shown(ui.inGamePlayPanel) && Time.timeScale < 0.001f);
         Run("OnContinue");
         Assert.True(!Shown(ui.pausePanel) && Shown(ui.inGamePlayPanel) && Time.timeScale == 1);
-        Run("key Escape");
+        Assert.True(Program.Run("key Escape"));
         Assert.True(Shown(ui.pausePanel));
         Run("wait 1.1", "key Escape");
         Assert.True(Shown(ui.inGamePlayPanel) && Time.timeScale == 1);
@@ -152,6 +157,7 @@ public class GameTests
         Run("OnLevelSelect Level4", "wait 10", "score " + score, "OnGameComplete", "wait 5");
         Assert.All(LevelComplete.instance.stars, s => Assert.Equal(1f, s.transform.GetChild(0).localScale.x));
         Assert.Equal(score.ToString(), LevelComplete.instance.score.text);
+        Assert.Equal(3, Count("Playing star sound"));
         Assert.Equal((4, 3), (PlayerPrefs.GetInt("LevelCompleted"), PlayerPrefs.GetInt("Level4")));
         Assert.DoesNotContain("Heyzap interstitial shown", Log);
         Assert.True(ui.NextlevelButton.activeSelf);
@@ -210,7 +216,8 @@ public class GameTests
         Assert.True(ui.setting.activeSelf && !ui.home.activeSelf);
         Run("OnSettingBack");
         Assert.True(!ui.setting.activeSelf && ui.home.activeSelf);
-        Run("OnSetting", "key Escape");
+        Run("OnSetting");
+        Assert.True(Program.Run("key Escape"));
         Assert.True(!ui.setting.activeSelf && ui.home.activeSelf);
 
         Run("OnSoundOnOff OFF", "OnLevelSelect Level1", "wait 10");
