@@ -22,7 +22,7 @@ public class AdManager : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("RemoveAds") != 1 && Application.internetReachability != NetworkReachability.NotReachable && Instance<2) {
 			print("starting heyzap");
 			HeyzapAds.start(HeyzapID, HeyzapAds.FLAG_NO_OPTIONS);
-			StartCoroutine ("waitForHeayzapStart");
+			StartCoroutine ("waitForHeyzapStart");
 
 			// Flurry
 			print ("Flurry init");
@@ -32,7 +32,7 @@ public class AdManager : MonoBehaviour {
 		
 	}
 
-	IEnumerator waitForHeayzapStart()
+	IEnumerator waitForHeyzapStart()
 	{
 		yield return new WaitForSeconds (4);
 		// A missing FirstTimeRun key means the first run, so no interstitial is shown, but the
@@ -47,7 +47,7 @@ public class AdManager : MonoBehaviour {
 		
 		print ("Fetch Video Ads");
 		HZIncentivizedAd.fetch("default");
-		StopCoroutine("waitForHeayzapStart");
+		StopCoroutine("waitForHeyzapStart");
 	}
 	// Flurry Part of the Code
 
