@@ -74,8 +74,8 @@ public class UIManager : MonoBehaviour {
             {
            
                 OnPause();
-                flag = false;
-                StartCoroutine("FalseBooleanValue");
+                canContinueOnBack = false;
+                StartCoroutine("AllowContinueOnBack");
             
             }
             
@@ -83,10 +83,10 @@ public class UIManager : MonoBehaviour {
             {
                  OnBack();
             }
-            if (pausePanel.gameObject.activeSelf && flag)
+            if (pausePanel.gameObject.activeSelf && canContinueOnBack)
             {
                 OnContinue();
-                 flag = false;
+                 canContinueOnBack = false;
 
             }
             if (setting.gameObject.activeSelf)
@@ -144,10 +144,10 @@ public class UIManager : MonoBehaviour {
         homePanel.gameObject.SetActive(false);
         bikeSelectionPanel.gameObject.SetActive(true);
     }
-    IEnumerator FalseBooleanValue()
+    IEnumerator AllowContinueOnBack()
     {
         yield return new WaitForSeconds(0.000001f);
-        flag = true;
+        canContinueOnBack = true;
     }
     public void OnLevelSelect()
     {
@@ -637,7 +637,7 @@ public class UIManager : MonoBehaviour {
     public static int currentLevel;
     DataStore ds;
     string data;
-    bool flag;
+    bool canContinueOnBack;
     bool isLevelScreen, isQuitOnRelease;
 
     private void ApplicationReloaded()
