@@ -482,7 +482,7 @@ public class UIManager : MonoBehaviour {
     }
     IEnumerator ScoreCounting()
     {
-        int stars1 = 0;
+        int stars = 0;
         int counter = 0;
         while (counter != BikeController.score)
         {
@@ -491,38 +491,38 @@ public class UIManager : MonoBehaviour {
             {
                 counter = BikeController.score;
             }
-            if (counter > minScore[currentLevel-1] && stars1 < 1)
+            if (counter > minScore[currentLevel-1] && stars < 1)
             {
                 LevelComplete.instance.stars[0].transform.GetChild(0).gameObject.SetActive(true);
                     LevelComplete.instance.stars[0].transform.GetChild(0).GetComponent<TweenScale>().Play();
                     SoundManger.instance.StarSound();
                 
-                stars1 = 1;
+                stars = 1;
             }
           
-            if (counter  > minScore[currentLevel-1] +500 && stars1 < 2)
+            if (counter  > minScore[currentLevel-1] +500 && stars < 2)
             {
                 LevelComplete.instance.stars[1].transform.GetChild(0).gameObject.SetActive(true);
                     LevelComplete.instance.stars[1].transform.GetChild(0).GetComponent<TweenScale>().Play();
                     SoundManger.instance.StarSound();
               
-                stars1 = 2;
+                stars = 2;
             }
         
-            if (counter > minScore[currentLevel-1] + 1000 && stars1 < 3)
+            if (counter > minScore[currentLevel-1] + 1000 && stars < 3)
             {
                 LevelComplete.instance.stars[2].transform.GetChild(0).gameObject.SetActive(true);
                     LevelComplete.instance.stars[2].transform.GetChild(0).GetComponent<TweenScale>().Play();
                     SoundManger.instance.StarSound();
                 
-                stars1 = 3;
+                stars = 3;
             }
 
             LevelComplete.instance.score.text = counter.ToString();
             yield return 0;
 
         }
-        reachedLevelNumber = DataManager.OnLevelComplete(reachedLevelNumber, currentLevelName, stars1);
+        reachedLevelNumber = DataManager.OnLevelComplete(reachedLevelNumber, currentLevelName, stars);
     }
 
     public void OnGameOver()
