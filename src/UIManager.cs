@@ -232,7 +232,7 @@ public class UIManager : MonoBehaviour {
         print("Playing_lvl_"+currentLevel.ToString());
         FlurryAgent.Instance.logEvent("Playing_lvl_" + currentLevel.ToString());
         levelDisplay.text = "Level "+currentLevel;
-        AsyncOperation async = Application.LoadLevelAsync(currentLevelName);
+        Application.LoadLevelAsync(currentLevelName);
         while (loadingSlider.value != 1)
         {
             
@@ -417,8 +417,7 @@ public class UIManager : MonoBehaviour {
             fadepanel.alpha += Time.deltaTime*1;
             yield return 0;
         }
-        AsyncOperation async = Application.LoadLevelAsync(currentLevelName);
-        yield return async;
+        yield return Application.LoadLevelAsync(currentLevelName);
         while (fadepanel.alpha != 0)
         {
             fadepanel.alpha -= Time.deltaTime * 1;
